@@ -520,7 +520,7 @@ public class DescriptionScript  {
 			ret = "Game Over! You died of suffocation. Oxygen level dropped below 6 percent.";
 			break;
 		case "TUR":
-			ret =  "Oyun Bitti! Elektrik tükendi. Elektrik üretim ve tüketin oranlarını takip etmeyi unutmayın.";
+			ret =  "Oyun Bitti! Havasızlıktan boğuldunuz. Oksijen seviyesi yüzde 6'nın altına düştü.";
 			break;
 		}
 		return ret;
@@ -535,7 +535,7 @@ public class DescriptionScript  {
 			ret = "Game Over! You died of carbon dioxide poisining. Carbon dioxide level rose over 15 percent.";
 			break;
 		case "TUR":
-			ret =  "Oyun Bitti! Elektrik tükendi. Elektrik üretim ve tüketin oranlarını takip etmeyi unutmayın.";
+			ret =  "Oyun Bitti! Karbondioksit zehirlenmesinden öldünüz. Karbondioksit seviyesi yüzde 15'in üzerine çıktı.";
 			break;
 		}
 		return ret;

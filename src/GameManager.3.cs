@@ -529,6 +529,10 @@ public partial class GameManager : MonoBehaviour {
 		animHullMonitor5.SetBool ("On", animSwHullMonitor5);
 	}
 	private void BtnTankMonitorClick () {
+		currentDetail = "TANKMONITOR";
+		pnlDetailDescTxt.text = tankMonitor.mod.desc;
+		OpenDetailWindow();
+		ShowDetailInfo ();
 	}
 	private void BtnFuelCellMonitorClick () {
 		currentDetail = "FUELCELLMONITOR";

@@ -237,6 +237,7 @@ public partial class GameManager : MonoBehaviour {
 			fuelCellMonitor.cell2 = 0;
 			fuelCellMonitor.cell3 = 0;
 			fuelCellMonitor.cell4 = 0;
+			UpdateResources();
 		}
 		else
 		{
@@ -274,6 +275,7 @@ public partial class GameManager : MonoBehaviour {
 				fuelCellMonitor.cell2 = 0;
 				fuelCellMonitor.cell3 = 0;
 				fuelCellMonitor.cell4 = 0;
+				UpdateResources();
 			}
 		}
     }
@@ -891,6 +893,7 @@ public partial class GameManager : MonoBehaviour {
 	public void ShowMessageBox(string message, string type)
 	{
 		waitingResponse = true;
+		storyOpenned = true;
 		
 		if (detailOpen)
 		{

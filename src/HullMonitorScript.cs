@@ -383,15 +383,12 @@ public class HullMonitorScript
 				available_bot--;
 			}
 			GameManager.instance.alarmHullDmg++;
-			GameManager.instance.hullDamageExist = true;
 			// Health is capped at 100. A section that reaches it here is removed from the count
 			// again.
 			if (module5_health >= 100) {
 				module5_health = 100;
 				GameManager.instance.UpdateAnim ("HULLMONITOR5", true);
 				GameManager.instance.alarmHullDmg -= 1;
-			} else {
-				GameManager.instance.hullDamageExist = false;
 			}
 		}
 
@@ -401,13 +398,10 @@ public class HullMonitorScript
 				available_bot--;
 			}
 			GameManager.instance.alarmHullDmg++;
-			GameManager.instance.hullDamageExist = true;
 			if (module4_health >= 100) {
 				module4_health = 100;
 				GameManager.instance.UpdateAnim ("HULLMONITOR4", true);
 				GameManager.instance.alarmHullDmg -= 1;
-			} else {
-				GameManager.instance.hullDamageExist = false;
 			}
 		}
 
@@ -417,13 +411,10 @@ public class HullMonitorScript
 				available_bot--;
 			}
 			GameManager.instance.alarmHullDmg++;
-			GameManager.instance.hullDamageExist = true;
 			if (module3_health >= 100) {
 				module3_health = 100;
 				GameManager.instance.UpdateAnim ("HULLMONITOR3", true);
 				GameManager.instance.alarmHullDmg -= 1;
-			} else {
-				GameManager.instance.hullDamageExist = false;
 			}
 		}
 
@@ -433,13 +424,10 @@ public class HullMonitorScript
 				available_bot--;
 			}
 			GameManager.instance.alarmHullDmg++;
-			GameManager.instance.hullDamageExist = true;
 			if (module2_health >= 100) {
 				module2_health = 100;
 				GameManager.instance.UpdateAnim ("HULLMONITOR2", true);
 				GameManager.instance.alarmHullDmg -= 1;
-			} else {
-				GameManager.instance.hullDamageExist = false;
 			}
 		}
 
@@ -449,16 +437,15 @@ public class HullMonitorScript
 				available_bot--;
 			}
 			GameManager.instance.alarmHullDmg++;
-			GameManager.instance.hullDamageExist = true;
 			if (module1_health >= 100) {
 				module1_health = 100;
 				GameManager.instance.UpdateAnim ("HULLMONITOR1", true);
 				GameManager.instance.alarmHullDmg -= 1;
-			} else {
-				GameManager.instance.hullDamageExist = false;
 			}
 		}
 
+		// The hull leaks (GameManager.UpdateOxygen) exactly while a section is below 100.
+		GameManager.instance.hullDamageExist = module1_health < 100 || module2_health < 100 || module3_health < 100 || module4_health < 100 || module5_health < 100;
 	}
 
 }

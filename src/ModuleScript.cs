@@ -608,6 +608,7 @@ public class ModuleScript
 				this.starting = 0;
 				this.power = 1;
 				this.reliability = 100;
+				this.lowReliability = false;
 				GameManager.instance.UpdateAnnMemory (-this.startMemory);
 				GameManager.instance.UpdateLog (this.title + " restarted!");
 				GameManager.instance.UpdateAnim(this.id, true);
