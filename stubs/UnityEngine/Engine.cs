@@ -61,7 +61,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random random = new System.Random();
+		static System.Random random = new System.Random();
+		/// <summary>Makes the numbers repeatable (tests).</summary>
+		public static void InitState(int seed) => random = new System.Random(seed);
 		public static int Range(int minInclusive, int maxExclusive) => minInclusive < maxExclusive ? random.Next(minInclusive, maxExclusive) : minInclusive;
 	}
 
