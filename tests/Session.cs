@@ -39,6 +39,10 @@ public sealed class Session : IDisposable
 	public static object Field(object obj, string name) =>
 		obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
 
+	/// <summary>Sets a private field of a live object, to put the game in a state that would take long to reach.</summary>
+	public static void Set(object obj, string name, object value) =>
+		obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(obj, value);
+
 	public void Dispose()
 	{
 		PlayerPrefs.Save();
