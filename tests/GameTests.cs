@@ -28,7 +28,7 @@ public class GameTests
 
 	static object Field(string name) => Session.Field(GameManager.instance, name);
 
-	static ModuleScript Mod(string field) => (ModuleScript)Session.Field(Field(field), "mod");
+	static (float, int, float) Stock() => ((float)Field("point"), (int)Field("component"), (float)Field("memory"));
 
 	[Fact]
 	public void StartBuildsOneGameManagerModulesHudLogObjectivesInTheCockpit()
@@ -44,7 +44,7 @@ public class GameTests
 			"hullMonitor", "tankMonitor", "fuelCellMonitor", "cryoChamber1", "cryoChamber2", "cryoChamber3", "lifeSupport", "plantation", "o2Generator", "co2Reclaimer" };
 		foreach (string f in fields)
 		{
-			ModuleScript mod = Mod(f);
+			var mod = (ModuleScript)Session.Field(Field(f), "mod");
 			Assert.Equal(gm.arrayLangVal[System.Array.IndexOf(gm.arrayLangParam, mod.id + "_TITLE_ENG")], mod.title);
 			Assert.Equal(gm.arrayLangVal[System.Array.IndexOf(gm.arrayLangParam, mod.id + "_DESC_ENG")], mod.desc);
 			bool broken = f is "powerPlant1" or "powerdist" or "storageControl" or "co2Reclaimer";
@@ -168,7 +168,7 @@ public class GameTests
 		Assert.Equal("Cost of system repair|5.5|-500|-400|0 MIN 20 SEC", string.Join("|",
 			new[] { "CostTitle", "CostVal1", "CostVal2", "CostVal3", "CostVal4" }.Select(t => Get(game, "PnlDetail" + t))));
 		game.Run("click PnlDetailCostBtn");
-		Assert.Equal((311f, 600, 39f), ((float)Field("point"), (int)Field("component"), (float)Field("memory")));
+		Assert.Equal((311f, 600, 39f), Stock());
 		Assert.False(Active(game, "PnlDetailCost"));
 		Assert.True(Active(game, "PnlDetailProg"));
 		Assert.Equal("Repair procedure is in progress...", Get(game, "PnlDetailProgTitle"));
@@ -180,13 +180,9 @@ public class GameTests
 		Assert.Equal((1, 100), (gm.powerPlant1.mod.power, gm.powerPlant1.mod.reliability));
 		Assert.False(Active(game, "PnlDetailProg"));
 		Assert.StartsWith("POWER PLANT 1 repaired!", Get(game, "TxtLog"));
-		Assert.Equal("100%", Get(game, "PnlDetailTxtRel"));
-		Assert.Equal("On=True", Get(game, "BtnPowerPlant1", "animator"));
-		Assert.Equal(34.5f, (float)Field("memory"));
-		Assert.Equal(600, (int)Field("component"));
+		Assert.Equal("100%|On=True", Get(game, "PnlDetailTxtRel") + "|" + Get(game, "BtnPowerPlant1", "animator"));
+		Assert.Equal((542f, 600, 34.5f), Stock());
 	}
-
-	static (float, int, float) Stock() => ((float)Field("point"), (int)Field("component"), (float)Field("memory"));
 
 	[Fact]
 	public void ShortageShowsTheReasonsAndChargesNothingAndCancelRefunds()
