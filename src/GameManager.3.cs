@@ -200,9 +200,9 @@ public partial class GameManager : MonoBehaviour {
 		key = "STORY_COUNTER";
 		if (PlayerPrefs.HasKey (key)) {
 			storyCounter = PlayerPrefs.GetInt (key);
-			// The stored counter is stepped back by one on load, but never below 0. A saved 3
-			// loads as 2, and a saved 0 stays 0.
-			if (storyCounter > 0) {
+			// The stored counter is stepped back by one on load, but not from 1 or 0. A saved 3
+			// loads as 2; a saved 1 (question answered) stays 1, so the question is not asked again.
+			if (storyCounter > 1) {
 				storyCounter--;
 			}
 		} else {
