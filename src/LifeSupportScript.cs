@@ -184,14 +184,13 @@ public class LifeSupportScript
 	}
 
 	/// <summary>
-	/// Changes memory only. Reliability resets to 80 here, while the first-run default in
-	/// LoadUserData is 100.
+	/// Changes memory only, to the first-run defaults of LoadUserData.
 	/// </summary>
 	public void ResetUserData ()
 	{
 		mod.level = 1;
 		mod.power = 1;
-		mod.reliability = 80;
+		mod.reliability = 100;
 		mod.busy = 0;
 
 		mod.upgrading = 0;
