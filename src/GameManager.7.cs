@@ -523,7 +523,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (bioMonitor.mod.level > 4)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 24)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -532,7 +532,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (electricity > 99000)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 24)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -553,7 +553,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (powerdist.mod.level > 3)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 21)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -562,7 +562,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (electricity > 79000)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 21)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -583,7 +583,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (bioMonitor.mod.level > 3)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 18)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -592,7 +592,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (storageControl.mod.level > 3)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 18)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -613,7 +613,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (powerdist.mod.level > 2)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 15)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -622,7 +622,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (electricity > 59000)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 15)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -643,7 +643,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (bioMonitor.mod.level > 2)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 12)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -652,7 +652,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (storageControl.mod.level > 2)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 12)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -673,7 +673,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (powerdist.mod.level > 1)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 9)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -682,7 +682,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (hullMonitor.mod.level > 1)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 9)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -703,7 +703,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (bioMonitor.mod.level > 1)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 6)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -712,7 +712,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (storageControl.mod.level > 1)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 6)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -733,7 +733,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (currentDetail == "FUELCELLMONITOR")
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 3)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -742,7 +742,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (co2Reclaimer.mod.power == 1)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 3)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
@@ -763,7 +763,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (powerdist.mod.power == 1)
 			{
-				if (currentObjectiveState2 == 0)
+				if (currentObjectiveState2 == 0 && currentObjective == 0)
 				{
 					currentObjectiveState2 = 1;
 					UpdateObjective();
@@ -772,7 +772,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			if (powerPlant1.mod.power == 1)
 			{
-				if (currentObjectiveState1 == 0)
+				if (currentObjectiveState1 == 0 && currentObjective == 0)
 				{
 					currentObjectiveState1 = 1;
 					UpdateObjective();
