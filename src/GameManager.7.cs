@@ -1062,8 +1062,8 @@ public partial class GameManager : MonoBehaviour {
 
 		ReportScore();
 
-		// Only reaching mission day 44 counts as a win. Any other exit is a loss.
-		if (missionDay == 44)
+		// Only the win end of GameOverCheck counts as a win, so a failure on day 44 is a loss.
+		if (message == DescriptionScript.getMsgEndWon())
 		{
 			pnlOverTxtTitle.text = "CONGRATULATIONS!";
 			pnlOverTxtTitle.color = Color.green;
