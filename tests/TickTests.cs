@@ -279,6 +279,7 @@ public class TickTests
 			(() => Set("oxygen", 500f), "GAME OVER!", "Game Over! You died of suffocation.", 105),
 			(() => Set("carbondioxide", 1600f), "GAME OVER!", "Game Over! You died of carbon dioxide poisining.", 105),
 			(() => { Set("missionDay", 43); Set("missionCounter", 120); }, "CONGRATULATIONS!", "Congratulations! You have won", 345),
+			(() => { Set("missionDay", 43); Set("missionCounter", 120); Set("oxygen", 500f); }, "GAME OVER!", "Game Over! You died of suffocation.", 345),
 		})
 		{
 			Play(game);
