@@ -21,7 +21,7 @@ public static class Player
 		PlayerPrefs.Save();
 	}
 
-	/// <summary>Reads the settings (--screen WxH; PlayerPrefs file from PLAYERPREFS_PATH) and loads scene 0.</summary>
+	/// <summary>Reads the settings (--screen WxH; PlayerPrefs file from PLAYERPREFS_PATH) and loads scene 0. Numbers print as the engine prints them, in the invariant culture.</summary>
 	public static void Start(string[] args)
 	{
 		int i = Array.IndexOf(args, "--screen");
@@ -30,6 +30,7 @@ public static class Player
 		Screen.height = int.Parse(size[1]);
 		PlayerPrefs.path = Environment.GetEnvironmentVariable("PLAYERPREFS_PATH") ?? Path.Combine(Application.dataPath, "playerprefs.json");
 		Application.quitting = false;
+		CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		SceneManager.build = Build;
 		SceneManager.LoadScene(0);
 		SceneManager.LoadPending();
