@@ -209,6 +209,13 @@ public partial class GameManager : MonoBehaviour {
 			storyCounter = 0;
 			PlayerPrefs.SetInt (key, storyCounter);
 		}
+		key = "TUTORIAL_OK";
+		if (PlayerPrefs.HasKey (key)) {
+			tutorialOK = PlayerPrefs.GetInt (key) == 1;
+		} else {
+			tutorialOK = false;
+			PlayerPrefs.SetInt (key, 0);
+		}
 		key = "CURRENT_TUTORIAL_MESSAGE";
 		if (PlayerPrefs.HasKey (key)) {
 			currentMsgIndex = PlayerPrefs.GetInt (key);
@@ -352,6 +359,7 @@ public partial class GameManager : MonoBehaviour {
 		currentObjectiveState3 = 0;
 		storyCounter = 0;
 		currentMsgIndex = 0;
+		tutorialOK = false;
 		// LOG system messages
 		txtLogMsg0 = "Logging system ready!";
 		txtLogMsg1 = "Initiating log...";
@@ -412,6 +420,7 @@ public partial class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("CURRENT_OBJECTIVE_STATE3", currentObjectiveState3);
 		PlayerPrefs.SetInt ("STORY_COUNTER", storyCounter);
 		PlayerPrefs.SetInt ("CURRENT_TUTORIAL_MESSAGE", currentMsgIndex);
+		PlayerPrefs.SetInt ("TUTORIAL_OK", tutorialOK ? 1 : 0);
 		PlayerPrefs.SetString ("SYSTEM_MESSAGE0", txtLogMsg0);
 		PlayerPrefs.SetString ("SYSTEM_MESSAGE1", txtLogMsg1);
 		PlayerPrefs.SetString ("SYSTEM_MESSAGE2", txtLogMsg2);

@@ -131,29 +131,25 @@ public partial class GameManager : MonoBehaviour
 	
 	private void ShowDetailInfo()
 	{
-		currentTab = "INFO";
-		ShowDetailTab(currentTab,0);
+		ShowDetailTab("INFO",0);
 	}
 	
 	
 	private void ShowDetailMaintenance()
 	{
-		currentTab = "MCHECK";
-		ShowDetailTab(currentTab,1);
+		ShowDetailTab("MCHECK",1);
 	}
 	
 	
 	private void ShowDetailOnOff()
 	{
-		currentTab = "ONOFF";
-		ShowDetailTab(currentTab,2);
+		ShowDetailTab("ONOFF",2);
 	}
 	
 	
 	private void ShowDetailAddon()
 	{
-		currentTab = "ADDON";
-		ShowDetailTab(currentTab,3);
+		ShowDetailTab("ADDON",3);
 	}
 	
 	
@@ -163,6 +159,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public void NavigateDetailTab(string tabName, int[] tabsIndex)
 	{
+		currentTab = tabName;
 		pnlDetailDesc.SetActive(true);
 		switch(tabName)
 		{
@@ -834,7 +831,6 @@ public partial class GameManager : MonoBehaviour
 					missionDay++;
 					
 					UpdateScore(1); //Day points
-					SaveUserData();
 					
 					// Day 7, 14, 21 and so on each raise the hazard level by one, with no upper
 					// limit.
@@ -886,6 +882,7 @@ public partial class GameManager : MonoBehaviour
 						ShowDiaryButton(); //Show diary button every day
 						UpdateReliability(); //Reliablity check every day
 					}
+					SaveUserData();
 				}
 				missionCounter++;
 				

@@ -160,6 +160,17 @@ public class GameTests
 	}
 
 	[Fact]
+	public void AClickOnADisabledTabChangesNothingWhenTheWindowIsRedrawn()
+	{
+		using var game = Game();
+		game.Run("click BtnNav3", "click BtnCryoChamber1", "click PnlDetailBtnTab2", "click PnlDetailCostBtn", "wait 1.1");
+		Assert.Equal("btn_tab_disabled", Get(game, "PnlDetailBtnTab3", "sprite"));
+		game.Run("click PnlDetailBtnTab3", "click PnlDetailProgBtn", "wait 1.1");
+		Assert.Equal("btn_tab_mcheck_over", Get(game, "PnlDetailBtnTab2", "sprite"));
+		Assert.NotEqual("This system can not be stopped.", Get(game, "PnlDetailReqTitle"));
+	}
+
+	[Fact]
 	public void RepairFromTheCostButtonChargesCountsDownAndPowersTheSystem()
 	{
 		using var game = Game();

@@ -203,6 +203,16 @@ public class TickTests
 	}
 
 	[Fact]
+	public void TheTutorialGoesOnAfterTheGameIsLeftAndStartedAgain()
+	{
+		using var game = new Session();
+		Play(game, "Ys");
+		game.Run(Ticks(2), "click PnlMessageBtnOk", Ticks(1), "key escape", "click BtnOptionBackTo", "click BtnPlay", "click BtnStart", "click BtnNav0", Ticks(4));
+		Assert.Contains("text: " + Lines("message_ENG")[2] + "\n", game.Run("show PnlMessageTxt"));
+		Assert.Contains("active True", game.Run("show PanelMessage"));
+	}
+
+	[Fact]
 	public void NoSkipsTheTutorialAndTheDailyDiaryGives500Points()
 	{
 		using var game = new Session();
@@ -247,7 +257,7 @@ public class TickTests
 	}
 
 	[Fact]
-	public void MissionDaysCountSaveRaiseTheHazardAndReportAchievements()
+	public void MissionDaysCountRaiseTheHazardSaveAndReportAchievements()
 	{
 		using var game = new Session();
 		Play(game);
@@ -262,6 +272,8 @@ public class TickTests
 			string said = game.Run(Ticks(1));
 			if (day != 7)
 				Assert.Contains($"[social] ReportProgress ACHIEVEMENT_ID_DAY_{day} 100:", said);
+			// The daily save holds the day's own hazard and bio scale rises.
+			Assert.Equal(((int)Get("difficultyMultiplier"), (int)Get("bioScale")), (PlayerPrefs.GetInt("DIFFICULTY_MULTIPLIER"), PlayerPrefs.GetInt("BIO_SCALE")));
 		}
 		Assert.Contains("MISSION DAY: 040 (44)", game.Run("show TxtMissionDay"));
 		Assert.Equal(4, (int)Get("difficultyMultiplier"));
