@@ -16,9 +16,9 @@ public class Enums {
 		BATTERY2 = 7,
 		BATTERY3 = 8,
 		BATTERY4 = 9,
-		HELP = 7,
-		COMM = 8,
-		RADAR = 9,
+		HELP = 17,
+		COMM = 18,
+		RADAR = 19,
 		SHIELDMONITOR = 10, 
 		/// <summary>
 		/// CRYOCHAMBER1 to 3 are 11 to 13, which is the constructor's number plus 10.

@@ -414,6 +414,7 @@ public partial class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("CURRENT_SCORE2", currentScore2);
 		PlayerPrefs.SetInt ("CURRENT_SCORE3", currentScore3);
 		PlayerPrefs.SetInt ("CURRENT_SCORE4", currentScore4);
+		PlayerPrefs.SetString ("GAME_MODE", currentGameMode);
 		PlayerPrefs.SetInt ("CURRENT_OBJECTIVE", currentObjective);
 		PlayerPrefs.SetInt ("CURRENT_OBJECTIVE_STATE1", currentObjectiveState1);
 		PlayerPrefs.SetInt ("CURRENT_OBJECTIVE_STATE2", currentObjectiveState2);

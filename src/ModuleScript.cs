@@ -152,7 +152,7 @@ public class ModuleScript
 				{
 					GameManager.instance.SetDetailReq ("Requirement for upgrading to level " + (this.level + 1).ToString (), true, false, string.Empty, "Process Completion", string.Empty, string.Empty);
 					this.SetCurrentStats ();
-					GameManager.instance.SetDetailStat ("Stats after upgrade", this.bin1, this.param1, this.val);
+					GameManager.instance.SetDetailStat ("Current stats - level " + this.level, this.bin1, this.param1, this.val);
 				}
 				else
 				{
@@ -223,10 +223,8 @@ public class ModuleScript
 			}
 			else
 			{
-				// Only the displayed cost scales with reliability, for example reliability 40
-				// shows points -200 and time mcheckTotal + 40; ActionBtnClick checks and sets the
-				// plain mcheckPoint and mcheckTotal.
-				this.val = new object[] { this.mcheckMemory, -5 * this.reliability, this.mcheckComponent, this.mcheckTotal + this.reliability };
+				// The same plain mcheckPoint and mcheckTotal that ActionBtnClick checks and sets.
+				this.val = new object[] { this.mcheckMemory, this.mcheckPoint, this.mcheckComponent, this.mcheckTotal };
 				GameManager.instance.SetDetailCost ("Cost of maintenance check", this.val);
 				GameManager.instance.currentDetailAction = "MCHECK";
 			}

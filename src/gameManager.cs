@@ -508,20 +508,17 @@ public partial class GameManager : MonoBehaviour {
 
         string myString2 = txtAsset2.text;
         
-        // The split uses the runtime platform's newline, "\r\n" on Windows and "\n" elsewhere. If
-        // the file's line endings differ, the whole file can stay one line, or keep a stray '\r'
-        // at the end of each line, and that '\r' then ends up in the values.
-        string[] lineSeparator = new string[] { System.Environment.NewLine };
-        string[] arrayText = myString2.Split(lineSeparator, StringSplitOptions.None);
+        // The split takes "\r\n" and "\n" alike, so the files read the same whatever their line
+        // endings. Blank lines, a trailing newline's among them, are dropped from the description.
+        string[] lineSeparator = new string[] { "\r\n", "\n" };
+        string[] arrayText = myString2.Split(lineSeparator, StringSplitOptions.RemoveEmptyEntries);
         
         this.arrayLangParam = new string[arrayText.Length];
         this.arrayLangVal = new string[arrayText.Length];
         
         char equal = '=';
         
-        // Every line, blanks included, must hold at least one '='. With StringSplitOptions.None a
-        // trailing newline in the file leaves an empty last element, which has no '=' and fails on
-        // the value lookup.
+        // Every line that is not blank must hold at least one '='.
         for(int i = 0; i < arrayText.Length; i++){
             string s = arrayText[i];
             

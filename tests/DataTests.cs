@@ -33,4 +33,27 @@ public class DataTests
 		Assert.Equal(Read("tips_" + lang), Shown("PnlHelpTxt"));
 		Assert.NotEmpty(new SettingManager().powerPlantDesc);
 	}
+
+	[Fact]
+	public void FilesWithWindowsLineEndingsAndATrailingNewlineReadTheSame()
+	{
+		TextAsset[] files = { Resources.Load<TextAsset>("description"), Resources.Load<TextAsset>("message_ENG"), Resources.Load<TextAsset>("objectives_ENG") };
+		string[] texts = files.Select(f => f.text).ToArray();
+		try
+		{
+			foreach (TextAsset f in files)
+				f.text = f.text.Replace("\n", "\r\n") + "\r\n";
+			using var game = new Session();
+			game.Run("click BtnPlay", "click BtnStart", "wait 2");
+			Assert.Equal(texts[1].Split('\n')[0], Shown("PnlMessageTxt"));
+			Assert.Equal(texts[2].Split('\n')[0], Shown("PnlObj1Txt"));
+			game.Run("click PnlMessageBtnNo", "click BtnPowerPlant1");
+			Assert.Equal("POWER PLANT 1 Level 1", Shown("PnlDetailTitle"));
+		}
+		finally
+		{
+			for (int i = 0; i < files.Length; i++)
+				files[i].text = texts[i];
+		}
+	}
 }

@@ -140,7 +140,8 @@ public class GameTests
 			new[] { "CostTitle", "CostVal1", "CostVal2", "CostVal3", "CostVal4", "StatTitle", "StatPnl1Val", "StatPnl4Val" }.Select(t => Get(game, "PnlDetail" + t))));
 		game.Run("click PnlDetailBtnTab2");
 		Assert.Equal("btn_tab_info_up btn_tab_mcheck_over", Get(game, "PnlDetailBtnTab1", "sprite") + " " + Get(game, "PnlDetailBtnTab2", "sprite"));
-		Assert.Equal("Cost of maintenance check|Current system stats|85", string.Join("|", Get(game, "PnlDetailCostTitle"), Get(game, "PnlDetailStatTitle"), Get(game, "PnlDetailStatPnl1Val")));
+		Assert.Equal("Cost of maintenance check|-100|1 MIN 0 SEC|Current system stats|85", string.Join("|",
+			new[] { "CostTitle", "CostVal2", "CostVal4", "StatTitle", "StatPnl1Val" }.Select(t => Get(game, "PnlDetail" + t))));
 		game.Run("click PnlDetailBtnTab3", "click PnlDetailBtnTab4");
 		Assert.Equal("btn_tab_mcheck_up0 btn_tab_onoff_over", Get(game, "PnlDetailBtnTab2", "sprite") + " " + Get(game, "PnlDetailBtnTab3", "sprite"));
 		Assert.True(Active(game, "PnlDetailCost") && Active(game, "PnlDetailDesc"));

@@ -11,7 +11,7 @@ public class OptionsTests
 	static string State()
 	{
 		GameManager gm = GameManager.instance;
-		string s = string.Join(" ", "missionDay missionCounter point component electricity electricityGen memory oxygen carbondioxide food hydrogen water currentScore1 currentObjective currentObjectiveState1 currentObjectiveState2 currentObjectiveState3 txtLogMsg0 txtLogMsg1 txtLogMsg2 txtLogMsg3"
+		string s = string.Join(" ", "missionDay missionCounter point component electricity electricityGen memory oxygen carbondioxide food hydrogen water currentScore1 currentGameMode currentObjective currentObjectiveState1 currentObjectiveState2 currentObjectiveState3 txtLogMsg0 txtLogMsg1 txtLogMsg2 txtLogMsg3"
 			.Split(' ').Select(f => f + "=" + Session.Field(gm, f)));
 		foreach (FieldInfo m in typeof(GameManager).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType.GetField("mod") != null))
 		{
@@ -63,6 +63,7 @@ public class OptionsTests
 				"click BtnPlantation", "slide PnlDetailPlantationSlider 0.8", "click PnlDetailBtnClose", "wait 3");
 			Session.Set(Session.Field(Session.Field(GameManager.instance, "cryoChamber2"), "mod"), "health", 61f);
 			Session.Set(GameManager.instance, "missionDay", 9);
+			GameManager.instance.currentGameMode = "SURVIVAL";
 			(GameManager gm, NavigationManager nav) = (GameManager.instance, NavigationManager.instance);
 			game.Run("key escape");
 			before = State();
@@ -106,6 +107,7 @@ public class OptionsTests
 		string first = State();
 		game.Run("wait 2", "click PnlMessageBtnNo", "click BtnLifeSupport", "click PnlDetailBtnTab2", "click PnlDetailCostBtn", "wait 3");
 		Session.Set(GameManager.instance, "missionDay", 9);
+		GameManager.instance.currentGameMode = "SURVIVAL";
 		game.Run("key escape", "click BtnOptionBackTo", "click BtnOptions", "click BtnMax", "slide OptionSliderMusic 0.2", "click BtnReset");
 		game.Run(Play);
 		Assert.Equal(first, State());
